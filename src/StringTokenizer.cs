@@ -41,8 +41,7 @@ namespace StringTokenizer {
                 // the main loop starts pairing tokens with separators.
                 if (i == 0) do
                 {
-                    list_of_strings.Add(new string(str[i], 1))
-                        ;
+                    list_of_strings.Add(new string(str[i], 1));
                     i = str.IndexOfAny(delims.ToCharArray(), (k = i) + 1);
                 } while (i == k + 1);
                 while (i > -1)
