@@ -57,7 +57,7 @@ namespace StringTokenizer {
                 }
                 // A trailing token exists only when the text does not end with a separator.
                 if (j < tokens.Length) list_of_strings.Add(tokens[j++]);
-                tokens = list_of_strings.ToArray(); list_of_strings = null;
+                tokens = list_of_strings.ToArray();
             }
         }
 
