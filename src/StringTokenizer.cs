@@ -86,7 +86,7 @@ namespace StringTokenizer {
         {
             StringTokenizer testing = new StringTokenizer(", ,Four, s:,ore,and se:en,years ago;, ", " :,", true);
             while (testing.hasMoreTokens()) Console.WriteLine(testing.NextToken);
-            Console.WriteLine("Size is {0}", testing.Count.ToString());
+            Console.WriteLine("Size is {0}", testing.Count);
             Console.Read();
         }
 
